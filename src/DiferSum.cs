@@ -99,6 +99,7 @@ namespace 数据处理
             NewTable.Columns.Add("NName");
             NewTable.Columns.Add("Sum");
             //重新设置pdatagridview的数据表数据源为新添加列名的数据表
+            pdatagridview.DataSource = null;
             pdatagridview.DataSource = NewTable;
 
             
