@@ -15,14 +15,11 @@ namespace 数据处理.Tests
 {
     public class JobTests : IDisposable
     {
-        //文件对话框记住上次的文件夹，故每个测试用同一个
-        private readonly string Folder = Path.Combine(Path.GetTempPath(), "数据处理.Tests");
+        private readonly string Folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
         private readonly string OldFolder = Environment.CurrentDirectory;
 
         public JobTests()
         {
-            if (Directory.Exists(Folder))
-                Directory.Delete(Folder, true);
             Directory.CreateDirectory(Folder);
             Environment.CurrentDirectory = Folder;
         }
@@ -155,9 +152,12 @@ namespace 数据处理.Tests
         public void 另存为_marks_the_chosen_file()
         {
             string path = TwoSheets();
+            //对话框先进入文件夹（它记住的文件夹可能已不在），再打开文件
             Answer(form =>
             {
                 Control[] controls = All(form);
+                controls.OfType<ComboBox>().First(c => c.Focused).Text = Folder;
+                controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
                 controls.OfType<ComboBox>().First(c => c.Focused).Text = path;
                 controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
             });
