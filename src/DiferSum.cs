@@ -62,6 +62,8 @@ namespace 数据处理
             int DifferIndex = this.DifferComb.SelectedIndex;
             //求和列对应的数列
             int SumIndex=this.SumComb.SelectedIndex;
+            //未选定两列时不做处理
+            if (DifferIndex < 0 || SumIndex < 0) return;
             //对分类列对应的列进行排序
             this.ColumSort(DifferIndex,this.pDataGridView1);
             //在数据表的尾部进行求和数据的增添,包括分类列和求和列(相应的列)
@@ -104,7 +106,7 @@ namespace 数据处理
 
             
             //声明具体的求和变量，并将变量初始化为第一行求和列的值
-            double Sum = (double)pdatagridview.Rows[0].Cells[SumIndex].Value;
+            double Sum = this.SumValue(pdatagridview.Rows[0].Cells[SumIndex].Value);
             
             //新录入的行的初值
             int NewRows=0;
@@ -117,7 +119,7 @@ namespace 数据处理
                 bool CurrentValue = (string.Compare(sCompareCurrentStr1, sCompareCurrentStr2) == 0);
                 if (CurrentValue)
                 {
-                    Sum = Sum + (double)pdatagridview.Rows[i + 1].Cells[SumIndex].Value;
+                    Sum = Sum + this.SumValue(pdatagridview.Rows[i + 1].Cells[SumIndex].Value);
                 }
                 //如果相邻两行属于同一类，求和列的数据值进行累加；
                 //否则将分类值和Sum值写入新行
@@ -129,7 +131,7 @@ namespace 数据处理
 
                     NewRows = NewRows + 1;
 
-                    Sum = (double)pdatagridview.Rows[i + 1].Cells[SumIndex].Value;
+                    Sum = this.SumValue(pdatagridview.Rows[i + 1].Cells[SumIndex].Value);
                 }
             }
             
@@ -139,6 +141,12 @@ namespace 数据处理
             //数据填充完成
             
             return true;
+        }
+
+        //求和列单元格的值：空单元格记为0，文本形式的数字按数字计
+        private double SumValue(object Value)
+        {
+            return Convert.IsDBNull(Value) ? 0 : Convert.ToDouble(Value);
         }
     }
 }

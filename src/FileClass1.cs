@@ -92,7 +92,7 @@ namespace 数据处理
 
                 xlApp.DisplayAlerts = false;
                 xlApp.AlertBeforeOverwriting = false;
-                xlApp.Application.Workbooks.Add(true).Save();
+                xlApp.ActiveWorkbook.Save();
 
                 ((Excel._Application)xlApp).Save("D:\\KKHMD.xls");
 

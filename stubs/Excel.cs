@@ -1,5 +1,5 @@
 // 替身：代替 Microsoft Excel（COM 自动化，Microsoft.Office.Interop.Excel），它只在装有 Office 的 Windows 上运行。
-// 只有 FileClass1.ToExcel 调用的成员；单元格存进一张 NPOI 工作表，保存时写成 .xls。
+// 只有 FileClass1.ToExcel 调用的成员；每个工作簿是一个 NPOI 工作簿，单元格写进活动工作簿的第一张表，保存时写成 .xls。
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -22,11 +22,8 @@ namespace Microsoft.Office.Interop.Excel
     [Guid("00024500-0000-0000-C000-000000000046")]
     public class Application : ApplicationBase, _Application
     {
-        private HSSFWorkbook Book = new HSSFWorkbook();
-
         public Application()
         {
-            Cells = new Range(Book.CreateSheet("Sheet1"));
             Workbooks = new Workbooks(this);
         }
 
@@ -34,14 +31,14 @@ namespace Microsoft.Office.Interop.Excel
         public bool DisplayAlerts { get; set; }
         public bool AlertBeforeOverwriting { get; set; }
         public Workbooks Workbooks { get; private set; }
-        public Range Cells { get; private set; }
+        public Workbook ActiveWorkbook { get; internal set; }
+        //活动工作簿的第一个Sheet
+        public Range Cells { get { return ActiveWorkbook.Cells; } }
 
+        //把活动工作簿存为 Filename
         public void Save(object Filename)
         {
-            using (FileStream fs = new FileStream(Filename.ToString(), FileMode.Create))
-            {
-                Book.Write(fs);
-            }
+            ActiveWorkbook.Write(Filename.ToString());
         }
 
         public void Quit()
@@ -59,28 +56,38 @@ namespace Microsoft.Office.Interop.Excel
             App = app;
         }
 
-        //新工作簿依次名为 Book1、Book2……
+        //新工作簿依次名为 Book1、Book2……，并成为活动工作簿
         public Workbook Add(object Template)
         {
             Count = Count + 1;
-            return new Workbook(App, "Book" + Count + ".xls");
+            App.ActiveWorkbook = new Workbook("Book" + Count + ".xls");
+            return App.ActiveWorkbook;
         }
     }
 
     public class Workbook
     {
-        private Application App;
+        private HSSFWorkbook Book = new HSSFWorkbook();
         private string Name;
+        internal Range Cells;
 
-        public Workbook(Application app, string name)
+        public Workbook(string name)
         {
-            App = app;
             Name = name;
+            Cells = new Range(Book.CreateSheet("Sheet1"));
         }
 
         public void Save()
         {
-            App.Save(Name);
+            Write(Name);
+        }
+
+        internal void Write(string path)
+        {
+            using (FileStream fs = new FileStream(path, FileMode.Create))
+            {
+                Book.Write(fs);
+            }
         }
     }
 

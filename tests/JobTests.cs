@@ -122,6 +122,28 @@ namespace 数据处理.Tests
                 string[] cells = Enumerable.Range(0, 5).SelectMany(i => Enumerable.Range(0, 4).Select(j => Convert.ToString(grid[j, i].Value))).ToArray();
                 Assert.Equal(new[] { "a", "1", "a", "5", "a", "4", "b", "8", "b", "2", "c", "7", "b", "6", "", "", "c", "7", "", "" }, cells);
             }
+
+            //求和列有空单元格、数字以文本存放；未选定两列时按确定不做处理
+            DataTable text = new DataTable();
+            text.Columns.Add("cat", typeof(string));
+            text.Columns.Add("val", typeof(string));
+            text.Rows.Add("b", "2");
+            text.Rows.Add("a", null);
+            text.Rows.Add("a", "1");
+            grid = new DataGridView();
+            using (Shown(grid, text))
+            {
+                DiferSum dialog = new DiferSum(grid, "");
+                dialog.Show();
+                Control[] controls = All(dialog);
+                controls.OfType<Button>().Single().PerformClick();
+                Assert.Equal(2, grid.ColumnCount);
+                controls.OfType<ComboBox>().Single(c => c.Name == "DifferComb").SelectedIndex = 0;
+                controls.OfType<ComboBox>().Single(c => c.Name == "SumComb").SelectedIndex = 1;
+                controls.OfType<Button>().Single().PerformClick();
+                string[] cells = Enumerable.Range(0, 3).SelectMany(i => Enumerable.Range(0, 4).Select(j => Convert.ToString(grid[j, i].Value))).ToArray();
+                Assert.Equal(new[] { "a", "", "a", "1", "a", "1", "b", "2", "b", "2", "", "" }, cells);
+            }
         }
 
         [Fact]
