@@ -98,6 +98,12 @@ namespace 数据处理
             DataGridViewColumn PrimeColumn=new DataGridViewColumn();
             //对当前修改的数据表先进行增添列列名的设定
             DataTable NewTable = pdatagridview.DataSource as DataTable;
+            //再次求和时先去掉上次添加的两列
+            if (NewTable.Columns.Contains("NName"))
+            {
+                NewTable.Columns.Remove("NName");
+                NewTable.Columns.Remove("Sum");
+            }
             NewTable.Columns.Add("NName");
             NewTable.Columns.Add("Sum");
             //重新设置pdatagridview的数据表数据源为新添加列名的数据表

@@ -123,7 +123,7 @@ namespace 数据处理.Tests
                 Assert.Equal(new[] { "a", "1", "a", "5", "a", "4", "b", "8", "b", "2", "c", "7", "b", "6", "", "", "c", "7", "", "" }, cells);
             }
 
-            //求和列有空单元格、数字以文本存放；未选定两列时按确定不做处理
+            //求和列有空单元格、数字以文本存放；未选定两列时按确定不做处理；再次求和时重写结果列
             DataTable text = new DataTable();
             text.Columns.Add("cat", typeof(string));
             text.Columns.Add("val", typeof(string));
@@ -133,16 +133,19 @@ namespace 数据处理.Tests
             grid = new DataGridView();
             using (Shown(grid, text))
             {
-                DiferSum dialog = new DiferSum(grid, "");
-                dialog.Show();
-                Control[] controls = All(dialog);
-                controls.OfType<Button>().Single().PerformClick();
-                Assert.Equal(2, grid.ColumnCount);
-                controls.OfType<ComboBox>().Single(c => c.Name == "DifferComb").SelectedIndex = 0;
-                controls.OfType<ComboBox>().Single(c => c.Name == "SumComb").SelectedIndex = 1;
-                controls.OfType<Button>().Single().PerformClick();
-                string[] cells = Enumerable.Range(0, 3).SelectMany(i => Enumerable.Range(0, 4).Select(j => Convert.ToString(grid[j, i].Value))).ToArray();
-                Assert.Equal(new[] { "a", "", "a", "1", "a", "1", "b", "2", "b", "2", "", "" }, cells);
+                for (int run = 0; run < 2; run++)
+                {
+                    DiferSum dialog = new DiferSum(grid, "");
+                    dialog.Show();
+                    Control[] controls = All(dialog);
+                    controls.OfType<Button>().Single().PerformClick();
+                    Assert.False(dialog.IsDisposed);
+                    controls.OfType<ComboBox>().Single(c => c.Name == "DifferComb").SelectedIndex = 0;
+                    controls.OfType<ComboBox>().Single(c => c.Name == "SumComb").SelectedIndex = 1;
+                    controls.OfType<Button>().Single().PerformClick();
+                    Assert.Equal(4, grid.ColumnCount);
+                    Assert.Equal(new[] { "a", "1", "b", "2", "", "" }, Enumerable.Range(0, 3).SelectMany(i => new[] { grid[2, i].Value, grid[3, i].Value }).Select(Convert.ToString));
+                }
             }
         }
 
