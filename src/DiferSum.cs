@@ -92,10 +92,6 @@ namespace 数据处理
 
         public bool ColumSum(int SumIndex, int DiffColumIndex, DataGridView pdatagridview)
         {
-            //获得数据表的总列数 
-            int TotalRows = pdatagridview.ColumnCount;
-            
-            DataGridViewColumn PrimeColumn=new DataGridViewColumn();
             //对当前修改的数据表先进行增添列列名的设定
             DataTable NewTable = pdatagridview.DataSource as DataTable;
             //再次求和时先去掉上次添加的两列
@@ -122,8 +118,7 @@ namespace 数据处理
                 //用于判定第i行对应分类列的值和第(i+1)行对应分类列中值是否相等
                 string sCompareCurrentStr1 = pdatagridview.Rows[i].Cells[DiffColumIndex].Value.ToString();
                 string sCompareCurrentStr2 = pdatagridview.Rows[i+1].Cells[DiffColumIndex].Value.ToString();
-                bool CurrentValue = (string.Compare(sCompareCurrentStr1, sCompareCurrentStr2) == 0);
-                if (CurrentValue)
+                if (string.Compare(sCompareCurrentStr1, sCompareCurrentStr2) == 0)
                 {
                     Sum = Sum + this.SumValue(pdatagridview.Rows[i + 1].Cells[SumIndex].Value);
                 }

@@ -18,17 +18,16 @@ namespace 数据处理
         {
             try
             {
-                string path = FileName;
-                string fileType = Path.GetExtension(path);
+                string fileType = Path.GetExtension(FileName);
                 if (string.IsNullOrEmpty(fileType)) return null;
 
                 using (DataSet ds = new DataSet())
                 {
                     string strConn;
                     if (fileType == ".xls")
-                        strConn = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + path + ";" + ";Extended Properties=\"Excel 8.0;HDR=YES;IMEX=1\"";
+                        strConn = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + FileName + ";" + ";Extended Properties=\"Excel 8.0;HDR=YES;IMEX=1\"";
                     else
-                        strConn = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + path + ";" + ";Extended Properties=\"Excel 12.0;HDR=YES;IMEX=1\"";
+                        strConn = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + FileName + ";" + ";Extended Properties=\"Excel 12.0;HDR=YES;IMEX=1\"";
                     string strExcel = " SELECT * FROM [Sheet" + i + "$]";
                     using (OleDbConnection mycon = new OleDbConnection(strConn))
                     {
