@@ -13,12 +13,12 @@ using Xunit;
 
 namespace 数据处理.Tests
 {
-    public class JobTests : IDisposable
+    public class MenuCommandTests : IDisposable
     {
         private readonly string Folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
         private readonly string OldFolder = Environment.CurrentDirectory;
 
-        public JobTests()
+        public MenuCommandTests()
         {
             Directory.CreateDirectory(Folder);
             Environment.CurrentDirectory = Folder;
